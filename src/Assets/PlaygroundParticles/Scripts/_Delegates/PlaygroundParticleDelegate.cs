@@ -1,0 +1,6 @@
+using UnityEngine;
+
+namespace ParticlePlayground {
+	public delegate void OnPlaygroundParticle (PlaygroundEventParticle particle);
+
+}

@@ -1,0 +1,9 @@
+namespace PlaygroundSplines {
+
+	public enum BezierControlPointMode {
+		Aligned,
+		Mirrored,
+		Free
+	}
+
+}

@@ -1,0 +1,8 @@
+namespace PlaygroundSplines {
+
+	public enum SplineMode {
+		Vector3,
+		Transform
+	}
+
+}

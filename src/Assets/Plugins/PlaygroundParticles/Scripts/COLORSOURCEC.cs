@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace ParticlePlayground {
+	public enum COLORSOURCEC {
+		Source = 0,
+		LifetimeColor = 1,
+		LifetimeColors = 2
+	}
+
+}

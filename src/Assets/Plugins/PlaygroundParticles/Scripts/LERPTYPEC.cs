@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace ParticlePlayground {
+	public enum LERPTYPEC {
+		PositionColor = 0,
+		Position = 1,
+		Color = 2
+	}
+
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace ParticlePlayground {
+	public enum MANIPULATORSHAPEC {
+		Sphere = 0,
+		Box = 1
+	}
+
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace ParticlePlayground {
+	public enum TrackingMethod {
+		ManipulatorId = 0,
+		ParticleId = 1
+	}
+
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace ParticlePlayground {
+	public enum VALUEMETHOD {
+		Constant = 0,
+		RandomBetweenTwoValues = 1
+	}
+
+}
