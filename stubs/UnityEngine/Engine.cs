@@ -99,10 +99,6 @@ namespace UnityEngine
         {
             foreach (GameObject gameObject in objects.Where(o => o.transform.parent == null).ToList())
                 Remove(gameObject);
-            destroyed.Clear();
-            pendingLevel = null;
-            Input.mouseDown = Input.mouseUp = false;
-            Input.keyDown = KeyCode.None;
         }
 
         static void Remove(GameObject gameObject)
