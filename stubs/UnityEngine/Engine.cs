@@ -30,7 +30,7 @@ namespace UnityEngine
         // uiInput runs after the Start calls, where Unity's event system hands clicks to the UI.
         public static void Frame(Action uiInput = null)
         {
-            foreach (MonoBehaviour behaviour in ActiveBehaviours())
+            foreach (MonoBehaviour behaviour in ActiveComponents<MonoBehaviour>().ToList())
             {
                 if (!behaviour.started && behaviour.gameObject.activeInHierarchy)
                 {
@@ -39,7 +39,7 @@ namespace UnityEngine
                 }
             }
             uiInput?.Invoke();
-            foreach (MonoBehaviour behaviour in ActiveBehaviours())
+            foreach (MonoBehaviour behaviour in ActiveComponents<MonoBehaviour>().ToList())
             {
                 if (behaviour.gameObject.activeInHierarchy)
                     Call(behaviour, "Update");
@@ -83,9 +83,10 @@ namespace UnityEngine
                 ?.Invoke(component, BindingFlags.DoNotWrapExceptions, null, null, null);
         }
 
-        static List<MonoBehaviour> ActiveBehaviours()
+        // The components of type T on the active objects, in the order the objects were made.
+        internal static IEnumerable<T> ActiveComponents<T>()
         {
-            return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+            return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>();
         }
 
         static void Load(int level)

@@ -22,7 +22,7 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object
         {
-            return Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().FirstOrDefault();
+            return Engine.ActiveComponents<T>().FirstOrDefault();
         }
 
         internal virtual Object Clone()
