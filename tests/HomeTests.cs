@@ -79,6 +79,25 @@ public class HomeTests
     }
 
     [Fact]
+    public void PaintLandsAtTheTouchedHeightWhenTheScreenScalesUnevenly()
+    {
+        Screen.height = 640;
+        try
+        {
+            using Session game = Home();
+            Color colour = Resources.Load<Texture2D>("2D/blushon/1").GetPixel(0, 0);
+
+            // a first frame lets the buttons place themselves for this screen
+            game.Run("show", "click blushon_icon_item", "drag tool_blushon 300 310");
+            Assert.Equal(colour, Session.Find("blushon_texture").GetComponent<SpriteRenderer>().sprite.texture.GetPixel(120, 90));
+        }
+        finally
+        {
+            Screen.height = 1280;
+        }
+    }
+
+    [Fact]
     public void PhotoIsSavedAndTheButtonsComeBack()
     {
         using Session game = Home();

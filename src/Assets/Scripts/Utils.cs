@@ -20,4 +20,9 @@ public class Utils
     {
         return x * DESIGN_WIDTH / Screen.width;
     }
+
+    public static float getYInverseScaled(float y)
+    {
+        return y * DESIGN_HEIGHT / Screen.height;
+    }
 }

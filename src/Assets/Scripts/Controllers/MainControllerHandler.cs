@@ -562,7 +562,7 @@ public class MainControllerHandler : MonoBehaviour {
         {
             targetTexture = targetSpriteRenderer.sprite.texture;
             int texX = (int)Utils.getXInverseScaled(x);
-            int texY = (int)Utils.getXInverseScaled(y);
+            int texY = (int)Utils.getYInverseScaled(y);
             texX -= xCorrect;
             texY -= (int)textureRect.y;
             UpdateTexturePixels(texX, texY, targetSpriteRenderer, targetTexture, margin);
