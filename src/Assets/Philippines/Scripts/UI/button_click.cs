@@ -51,7 +51,7 @@ public class button_click : MonoBehaviour {
 		px = transform.localScale.x;
 		py = transform.localScale.y;
 
-		render = gameObject.GetComponent<SpriteRenderer>().GetComponent<Renderer>() as SpriteRenderer;
+		render = GetComponent<SpriteRenderer>();
 	}
 
 	public void SetActive(bool s){
@@ -81,7 +81,7 @@ public class button_click : MonoBehaviour {
 	
 	IEnumerator AnimateButton(){
 
-		iTween.ScaleTo(transform.gameObject, iTween.Hash("x", px-offsetX, 
+		iTween.ScaleTo(gameObject, iTween.Hash("x", px-offsetX, 
 		                                                 "y", py-offsetY, 
 		                                                 "time", 0.4f, 
 		                                                 "easetype", iTween.EaseType.easeInCirc));
@@ -89,9 +89,9 @@ public class button_click : MonoBehaviour {
 		yield return new WaitForSeconds(0.2f);
 		
 		if(TouchDown_Click_Event != null)
-			TouchDown_Click_Event(transform.gameObject);
+			TouchDown_Click_Event(gameObject);
 		
-		iTween.ScaleTo(transform.gameObject, iTween.Hash("x", px, 
+		iTween.ScaleTo(gameObject, iTween.Hash("x", px, 
 		                                                 "y", py, 
 		                                                 "time", 0.4f, 
 		                                                 "easetype", iTween.EaseType.easeOutCirc));
@@ -105,7 +105,6 @@ public class button_click : MonoBehaviour {
 		{
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
-			Vector2 mousePos = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
 
 			if(Input.GetMouseButtonDown(0) && Physics.Raycast(ray, out hit, 100))
 			{
@@ -134,14 +133,14 @@ public class button_click : MonoBehaviour {
 		float scaleX  = transform.localScale.x, 
 		scaleY  = transform.localScale.y; 
 		
-		float relative_width  = (float)((scaleX * DefaultScreenHeight)/DefaultScreenWidth) * (cW/cH); 
-		float relative_height = (float)((scaleY * DefaultScreenWidth)/DefaultScreenHeight) * (cW/cH); 
+		float relative_width  = ((scaleX * DefaultScreenHeight)/DefaultScreenWidth) * (cW/cH); 
+		float relative_height = ((scaleY * DefaultScreenWidth)/DefaultScreenHeight) * (cW/cH); 
 		
 		if (MultiresScale)
 			transform.localScale = new Vector3(relative_width, transform.localScale.y, transform.localScale.z);
 		
 		if (MultiresPosition) { 
-			float x = ((float)((transform.localPosition.x * DefaultScreenHeight)/DefaultScreenWidth) * (cW/cH)); 
+			float x = ((transform.localPosition.x * DefaultScreenHeight)/DefaultScreenWidth) * (cW/cH); 
 			transform.localPosition= new Vector3(x, transform.localPosition.y, transform.localPosition.z); 
 		} 
 	}
