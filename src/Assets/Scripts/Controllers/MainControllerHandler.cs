@@ -133,7 +133,7 @@ public class MainControllerHandler : MonoBehaviour {
         tattooSpriteRenderer    = tattoo.GetComponent<SpriteRenderer>();
         crownSpriteRenderer     = crown.GetComponent<SpriteRenderer>();
 
-        blushonTexture           = ((Texture2D)Instantiate(default_blushon));
+        blushonTexture           = (Texture2D)Instantiate(default_blushon);
         eyeshadowTexture         = (Texture2D)Instantiate(default_eyeshadow);
         eyelinerTexture          = (Texture2D)Instantiate(default_eyeliner);
         eyelashTexture           = (Texture2D)Instantiate(default_eyelash);
@@ -393,10 +393,8 @@ public class MainControllerHandler : MonoBehaviour {
 
         if (selectedOptions == null) return;
 
-        int startPosY = -100, startPosX = 0;
-        int startPosY2 = -40, startPosX2 = 0;
-
-        int textureLoadCount = 0;
+        int optionStepY = -100;
+        int optionPosY = -40, optionPosX = 0;
 
         float offsetY = (selectedOptions.options_count * 100) - 600;
 
@@ -405,24 +403,24 @@ public class MainControllerHandler : MonoBehaviour {
 
         for(int i = 0; i < selectedOptions.options_count; i++) {
             Transform imgContainer = Instantiate(_optionsItem);
-            imgContainer.gameObject.transform.position = new Vector3(startPosX2, startPosY2, 0);
-            imgContainer.gameObject.transform.localScale = new Vector3(1, 1, 1);
+            imgContainer.position = new Vector3(optionPosX, optionPosY, 0);
+            imgContainer.localScale = new Vector3(1, 1, 1);
             imgContainer.name = i.ToString();
 
-            imgContainer.gameObject.GetComponent<RectTransform>().anchorMin = new Vector2(0.5f, 1.0f);
-            imgContainer.gameObject.GetComponent<RectTransform>().anchorMax = new Vector2(0.5f, 1.0f);
-            imgContainer.gameObject.GetComponent<RectTransform>().sizeDelta = new Vector2(80f, 80f);
+            imgContainer.GetComponent<RectTransform>().anchorMin = new Vector2(0.5f, 1.0f);
+            imgContainer.GetComponent<RectTransform>().anchorMax = new Vector2(0.5f, 1.0f);
+            imgContainer.GetComponent<RectTransform>().sizeDelta = new Vector2(80f, 80f);
 
-            imgContainer.transform.SetParent(_optionsCanvas, false);
+            imgContainer.SetParent(_optionsCanvas, false);
 
             // Fetch and set Sprite
-            imgContainer.gameObject.GetComponent<Image>().sprite = selectedOptions.option_sprites[i];
+            imgContainer.GetComponent<Image>().sprite = selectedOptions.option_sprites[i];
 
-            RegisterImageButton(imgContainer.gameObject.GetComponent<Button>(),
+            RegisterImageButton(imgContainer.GetComponent<Button>(),
                                 selectedOptions.item_name,
                                 i+1);
 
-            startPosY2 += startPosY;
+            optionPosY += optionStepY;
         }
     }
 
@@ -481,45 +479,38 @@ public class MainControllerHandler : MonoBehaviour {
 
     private void HandleFaceMakeupEvent(string makeup_type, int option_index)
     {
-        Sprite filePath = Resources.Load<Sprite>("2D" + "/" + makeup_type + "/" + option_index.ToString());
-        faceSpriteRederer.sprite = filePath;
+        faceSpriteRederer.sprite = Resources.Load<Sprite>("2D" + "/" + makeup_type + "/" + option_index.ToString());
     }
 
     private void HandleEyeMakeupEvent(string makeup_type, int option_index)
     {
-        Sprite filePath = Resources.Load<Sprite>("2D" + "/" + makeup_type + "/" + option_index.ToString());
-        eyeSpriteRenderer.sprite = filePath;
+        eyeSpriteRenderer.sprite = Resources.Load<Sprite>("2D" + "/" + makeup_type + "/" + option_index.ToString());
     }
 
     private void HandleHairMakeupEvent(string makeup_type, int option_index)
     {
-        Sprite filePath = Resources.Load<Sprite>("2D" + "/" + makeup_type + "/" + option_index.ToString());
-        hairSpriteRenderer.sprite = filePath;
+        hairSpriteRenderer.sprite = Resources.Load<Sprite>("2D" + "/" + makeup_type + "/" + option_index.ToString());
     }
 
     private void HandleEaringMakeupEvent(string makeup_type, int option_index)
     {
-        Sprite filePath = Resources.Load<Sprite>("2D" + "/" + makeup_type + "/" + option_index.ToString());
-        earingSpriteRenderer.sprite = filePath;
+        earingSpriteRenderer.sprite = Resources.Load<Sprite>("2D" + "/" + makeup_type + "/" + option_index.ToString());
     }
 
     private void HandleEyebrowMakeupEvent(string makeup_type, int option_index)
     {
-        Sprite filePath = Resources.Load<Sprite>("2D" + "/" + makeup_type + "/" + option_index.ToString());
-        eyebrowSpriteRenderer.sprite = filePath;
+        eyebrowSpriteRenderer.sprite = Resources.Load<Sprite>("2D" + "/" + makeup_type + "/" + option_index.ToString());
 
     }
 
     private void HandleCrownMakeupEvent(string makeup_type, int option_index)
     {
-        Sprite filePath = Resources.Load<Sprite>("2D" + "/" + makeup_type + "/" + option_index.ToString());
-        crownSpriteRenderer.sprite = filePath;
+        crownSpriteRenderer.sprite = Resources.Load<Sprite>("2D" + "/" + makeup_type + "/" + option_index.ToString());
     }
 
     private void HandleTattooMakeupEvent(string makeup_type, int option_index)
     {
-        Sprite filePath = Resources.Load<Sprite>("2D" + "/" + makeup_type + "/" + option_index.ToString());
-        tattooSpriteRenderer.sprite = filePath;
+        tattooSpriteRenderer.sprite = Resources.Load<Sprite>("2D" + "/" + makeup_type + "/" + option_index.ToString());
     }
 
     private void HandleMaskedMakeupEvent(string makeup_type, int option_index)
@@ -595,12 +586,12 @@ public class MainControllerHandler : MonoBehaviour {
         if(isOpen && !IsNavOpen)
         {
             IsNavOpen = true;
-            iTween.MoveBy(OptionsBar.gameObject, new Vector3(-right_nav_margin, 0, 0), 1f);            
+            iTween.MoveBy(OptionsBar, new Vector3(-right_nav_margin, 0, 0), 1f);            
         }
         else if(!isOpen && IsNavOpen)
         {
             IsNavOpen = false;
-            iTween.MoveBy(OptionsBar.gameObject, new Vector3(+right_nav_margin, 0, 0), 1f);
+            iTween.MoveBy(OptionsBar, new Vector3(+right_nav_margin, 0, 0), 1f);
         }
     }
 
