@@ -48,7 +48,7 @@ public class drag_item : MonoBehaviour {
 			
 			pos = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 1));
 			mainController.HandleMakeupControl(Input.mousePosition.x, Input.mousePosition.y);	
-			transform.position = new Vector3(pos.x, pos.y, pos.z);
+			transform.position = pos;
 			
 		}
 		
